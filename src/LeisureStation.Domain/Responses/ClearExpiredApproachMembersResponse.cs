@@ -1,0 +1,6 @@
+namespace Net.Obmeno.LeisureStation.Domain.Responses;
+
+public sealed class ClearExpiredApproachMembersResponse
+{
+    public int ClearedCount { get; init; }
+}

@@ -1,0 +1,76 @@
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+using Net.Obmeno.LeisureStation.Domain.Framework;
+
+namespace Net.Obmeno.LeisureStation.Domain.Models;
+
+public class ZipCode : Auditable
+{
+    [Key]
+    [DatabaseGenerated(DatabaseGeneratedOption.Identity)]
+    public int Id { get; set; }
+
+    public required string Code { get; set; } = string.Empty;
+
+    public required string Prefecture { get; set; } = string.Empty;
+
+    public required string City { get; set; } = string.Empty;
+
+    public required string Town { get; set; } = string.Empty;
+
+    public required string PrefectureKana { get; set; } = string.Empty;
+
+    public required string CityKana { get; set; } = string.Empty;
+
+    public required string TownKana { get; set; } = string.Empty;
+
+    public static ZipCode? FromCsvFields(IReadOnlyList<string> fields)
+    {
+        if (fields.Count < 13)
+        {
+            return null;
+        }
+
+        var zip = UnquoteField(fields[2]).Trim();
+        if (string.IsNullOrEmpty(zip) || zip.Length != 7 || !zip.All(char.IsDigit))
+        {
+            return null;
+        }
+
+        var prefecture = UnquoteField(fields[6]);
+        var city = UnquoteField(fields[7]);
+        var isCurrentRow = int.TryParse(fields[11], out var townKanaCurrentFlag) && townKanaCurrentFlag == 1;
+        var town = isCurrentRow ? UnquoteField(fields[8]) : string.Empty;
+        var prefectureKana = UnquoteField(fields[3]);
+        var cityKana = UnquoteField(fields[4]);
+        var isCurrentRow2 = int.TryParse(fields[12], out var townFlag) && townFlag == 1;
+        var townKana = isCurrentRow2 ? UnquoteField(fields[5]) : string.Empty;
+
+        return new ZipCode
+        {
+            Code = zip,
+            Prefecture = prefecture,
+            City = city,
+            Town = town,
+            PrefectureKana = prefectureKana,
+            CityKana = cityKana,
+            TownKana = townKana
+        };
+    }
+
+    private static string UnquoteField(string s)
+    {
+        if (string.IsNullOrEmpty(s))
+        {
+            return string.Empty;
+        }
+
+        s = s.Trim();
+        if (s.Length >= 2 && s[0] == '"' && s[^1] == '"')
+        {
+            s = s[1..^1].Replace("\"\"", "\"");
+        }
+
+        return s;
+    }
+}
