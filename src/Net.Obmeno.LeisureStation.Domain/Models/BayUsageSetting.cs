@@ -1,0 +1,19 @@
+using Net.Obmeno.LeisureStation.Domain.Framework;
+
+namespace Net.Obmeno.LeisureStation.Domain.Models;
+
+/// <summary>
+/// 打席使用設定
+/// </summary>
+public class BayUsageSetting : Auditable
+{
+    [Key]
+    [DatabaseGenerated(DatabaseGeneratedOption.Identity)]
+    public int Id { get; set; }
+
+    /// <summary>
+    /// 名称
+    /// </summary>
+    [StringLength(255)]
+    public string Name { get; set; } = string.Empty;
+}
