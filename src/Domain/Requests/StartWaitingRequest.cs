@@ -78,7 +78,7 @@ namespace Net.Obmeno.LeisureStation.Domain.Requests
             bay.PendingBayUsageType = Type;
             bay.ScheduledStartAt = ScheduledStartAt;
             bay.ScheduledEndAt = ScheduledEndAt;
-            bay.PendingOrderId = OrderId;
+            bay.PendingOrderId = OrderId ?? bay.PendingOrderId;
             bay.ReservedStartAt = ReservedStartAt;
             bay.ReservedEndAt = ReservedEndAt;
             bay.StartAt = StartAt;
