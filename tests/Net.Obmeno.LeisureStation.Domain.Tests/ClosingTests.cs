@@ -35,7 +35,7 @@ public class ClosingTests
         Assert.Equal((-500m, 0m, 0m), (overpaid.CashAmount, overpaid.GetSignedCashPortionForTerminalClosing(), overpaid.GetPaymentCashPortionForFacilityClosing()));
 
         Deposit card = Deposit(1, PaymentMethod.CreditCard, 4000);
-        Assert.Equal((0m, 0m, 4000m), (card.CashAmount, card.GetSignedCashPortionForTerminalClosing(), card.GetPaymentCashPortionForFacilityClosing()));
+        Assert.Equal((0m, 0m, 0m), (card.CashAmount, card.GetSignedCashPortionForTerminalClosing(), card.GetPaymentCashPortionForFacilityClosing()));
 
         Assert.Equal([false, true, false, true], new[] { DepositStatus.Cancelled, DepositStatus.Paid, DepositStatus.Refunded, DepositStatus.Pending }
             .Select(s => Deposit(1, PaymentMethod.Cash, 1, status: s).IsCountableForClosing()));

@@ -125,7 +125,7 @@ public class Deposit : Auditable
         if (TransactionKind != DepositTransactionKind.Payment)
             return 0m;
 
-        var cash = Amount - CreditAmount - GiftCertificateAmount;
+        var cash = CashAmount;
         return cash < 0m ? 0m : cash;
     }
 
