@@ -122,6 +122,8 @@ public class BayTests
         {
             Id = 1, Status = BayStatusType.InUse, MemberId = 10, OrderId = 100, PendingOrderId = 1000, PendingIcCardNumber = "A",
             UsageSetMinute = 60, BallLaunchedAccumulated = 30, BallLaunched = 5, Note = "from",
+            ReservedStartAt = new DateTime(2025, 4, 11, 9, 0, 0), ReservedEndAt = new DateTime(2025, 4, 11, 10, 0, 0),
+            StartAt = new DateTime(2025, 4, 11, 9, 5, 0), EndAt = new DateTime(2025, 4, 11, 10, 5, 0),
         };
         var to = new Bay { Id = 2, Status = BayStatusType.Available, BallLaunchedAccumulated = 7 };
         var usageOnFrom = new BayUsage { BayId = 1 };
@@ -132,6 +134,9 @@ public class BayTests
         Assert.Equal((BayStatusType.InUse, 10, 100, 1000, "A", 60, "from"),
             (to.Status, to.MemberId, to.OrderId, to.PendingOrderId, to.PendingIcCardNumber, to.UsageSetMinute, to.Note));
         Assert.Equal((BayStatusType.Available, (int?)null, (int?)null, (int?)null), (from.Status, from.MemberId, from.OrderId, from.PendingOrderId));
+        Assert.Equal((new DateTime(2025, 4, 11, 9, 0, 0), new DateTime(2025, 4, 11, 10, 0, 0), new DateTime(2025, 4, 11, 9, 5, 0), new DateTime(2025, 4, 11, 10, 5, 0)),
+            (to.ReservedStartAt, to.ReservedEndAt, to.StartAt, to.EndAt));
+        Assert.Equal(((DateTime?)null, (DateTime?)null, (DateTime?)null, (DateTime?)null), (from.ReservedStartAt, from.ReservedEndAt, from.StartAt, from.EndAt));
         Assert.Equal((2, 1), (usageOnFrom.BayId, usageOnTo.BayId));
         Assert.Equal((35, (int?)null, 7, (int?)null), (to.BallLaunchedAccumulated, to.BallLaunched, from.BallLaunchedAccumulated, from.BallLaunched));
 

@@ -437,6 +437,10 @@ public class Bay : Net.Obmeno.LeisureStation.Domain.Framework.Auditable
 
         (destination.ScheduledStartAt, ScheduledStartAt) = (ScheduledStartAt, destination.ScheduledStartAt);
         (destination.ScheduledEndAt, ScheduledEndAt) = (ScheduledEndAt, destination.ScheduledEndAt);
+        (destination.ReservedStartAt, ReservedStartAt) = (ReservedStartAt, destination.ReservedStartAt);
+        (destination.ReservedEndAt, ReservedEndAt) = (ReservedEndAt, destination.ReservedEndAt);
+        (destination.StartAt, StartAt) = (StartAt, destination.StartAt);
+        (destination.EndAt, EndAt) = (EndAt, destination.EndAt);
         (destination.PendingOrderId, PendingOrderId) = (PendingOrderId, destination.PendingOrderId);
         (destination.OrderId, OrderId) = (OrderId, destination.OrderId);
         (destination.IsVisitor, IsVisitor) = (IsVisitor, destination.IsVisitor);
