@@ -158,13 +158,13 @@ public class MemberTests
     {
         var balance = new MemberBalance();
         balance.Visit(new DateTime(2025, 4, 1, 9, 30, 0));
-        Assert.Equal((0, new DateTime(2025, 4, 1)), (balance.VisitCount, balance.LastVisitOn));
+        Assert.Equal((1, new DateTime(2025, 4, 1)), (balance.VisitCount, balance.LastVisitOn));
 
         balance.Visit(new DateTime(2025, 4, 1, 18, 0, 0));
-        Assert.Equal(0, balance.VisitCount);
+        Assert.Equal(1, balance.VisitCount);
 
         balance.Visit(new DateTime(2025, 4, 2, 8, 0, 0));
-        Assert.Equal((1, new DateTime(2025, 4, 2)), (balance.VisitCount, balance.LastVisitOn));
+        Assert.Equal((2, new DateTime(2025, 4, 2)), (balance.VisitCount, balance.LastVisitOn));
     }
 
     [Fact]

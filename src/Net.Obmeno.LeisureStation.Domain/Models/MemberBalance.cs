@@ -178,11 +178,8 @@ public class MemberBalance : Auditable
     /// </summary>
     public void Visit(DateTime visitDay)
     {
-        if (LastVisitOn.HasValue)
-        {
-            if (LastVisitOn.Value.Date < visitDay.Date)
-                VisitCount++;
-        }
+        if (!LastVisitOn.HasValue || LastVisitOn.Value.Date < visitDay.Date)
+            VisitCount++;
 
         LastVisitOn = visitDay.Date;
     }
