@@ -39,12 +39,10 @@ public class ZipCode : Auditable
 
         var prefecture = UnquoteField(fields[6]);
         var city = UnquoteField(fields[7]);
-        var isCurrentRow = int.TryParse(fields[11], out var townKanaCurrentFlag) && townKanaCurrentFlag == 1;
-        var town = isCurrentRow ? UnquoteField(fields[8]) : string.Empty;
+        var town = UnquoteField(fields[8]);
         var prefectureKana = UnquoteField(fields[3]);
         var cityKana = UnquoteField(fields[4]);
-        var isCurrentRow2 = int.TryParse(fields[12], out var townFlag) && townFlag == 1;
-        var townKana = isCurrentRow2 ? UnquoteField(fields[5]) : string.Empty;
+        var townKana = UnquoteField(fields[5]);
 
         return new ZipCode
         {

@@ -35,8 +35,8 @@ public class CalendarAndLookupTests
         Assert.Equal((valid, single), (query.IsValid, query.HasSingleDate));
     }
 
-    private static string[] ZipRow(string zip, string townFlag = "1", string townKanaFlag = "1") =>
-        ["13101", "100  ", zip, "\"トウキョウト\"", "チヨダク", "\"チヨダ\"", "\"東京都\"", "千代田区", "\"千代田\"", "0", "0", townFlag, townKanaFlag];
+    private static string[] ZipRow(string zip, string chomeFlag = "0", string multiTownFlag = "0") =>
+        ["13101", "100  ", zip, "\"トウキョウト\"", "チヨダク", "\"チヨダ\"", "\"東京都\"", "千代田区", "\"千代田\"", "0", "0", chomeFlag, multiTownFlag];
 
     [Fact]
     public void A_zip_code_row_is_read_from_the_postal_csv()
@@ -46,10 +46,8 @@ public class CalendarAndLookupTests
         Assert.Equal(("1000001", "東京都", "千代田区", "千代田", "トウキョウト", "チヨダク", "チヨダ"),
             (row.Code, row.Prefecture, row.City, row.Town, row.PrefectureKana, row.CityKana, row.TownKana));
 
-        ZipCode? flagged = ZipCode.FromCsvFields(ZipRow("1000001", townFlag: "0", townKanaFlag: "0"));
-        Assert.Equal(("", ""), (flagged!.Town, flagged.TownKana));
-        ZipCode? townOnly = ZipCode.FromCsvFields(ZipRow("1000001", townFlag: "1", townKanaFlag: "0"));
-        Assert.Equal(("千代田", ""), (townOnly!.Town, townOnly.TownKana));
+        ZipCode? flagged = ZipCode.FromCsvFields(ZipRow("1000001", chomeFlag: "1", multiTownFlag: "0"));
+        Assert.Equal(("千代田", "チヨダ"), (flagged!.Town, flagged.TownKana));
     }
 
     [Fact]
