@@ -67,7 +67,7 @@ public static class OrderBillingRules
     }
 
     /// <summary>
-    /// 簡易チェックイン時の即時会計自動処理（注文ステータスを <see cref="OrderType.Paid"/> へ）を適用できるか判定します。<br/>
+    /// 簡易チェックイン時の即時会計自動処理（注文ステータスを <see cref="OrderStatus.Paid"/> へ）を適用できるか判定します。<br/>
     /// 渡された入力のみを判定する純粋関数であり、外部アクセスは一切行いません。<br/>
     /// <see cref="SaleItem"/> は参照するだけでドメインモデルを変更しません。<br/>
     /// <c>null</c> の要素は除外し、残る明細が 0 件の場合は <c>false</c>。<br/>
@@ -79,18 +79,18 @@ public static class OrderBillingRules
     {
         ArgumentNullException.ThrowIfNull(lineSaleItems);
 
-        var decodedSaleItems = Enumerable.ToList(Enumerable.Cast<SaleItem>(Enumerable.Where(lineSaleItems, static s => s != null)));
-        if (decodedSaleItems.Count is 0)
+        var saleItems = lineSaleItems.Where(static s => s != null).ToList();
+        if (saleItems.Count is 0)
         {
             return false;
         }
 
-        if (Enumerable.Any(decodedSaleItems, static s => s.IsTimeRentalPlay()))
+        if (saleItems.Any(static s => s.IsTimeRentalPlay()))
         {
             return false;
         }
 
-        if (Enumerable.Any(decodedSaleItems, static s => s.IsPayLaterBallLending()))
+        if (saleItems.Any(static s => s.IsPayLaterBallLending()))
         {
             return false;
         }
