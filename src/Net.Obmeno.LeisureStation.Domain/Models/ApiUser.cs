@@ -1,9 +1,11 @@
+using Net.Obmeno.LeisureStation.Domain.Framework;
+
 namespace Net.Obmeno.LeisureStation.Domain.Models;
 
 /// <summary>
 /// API ユーザー
 /// </summary>
-public class ApiUser : Net.Obmeno.LeisureStation.Domain.Framework.Auditable
+public class ApiUser : Auditable
 {
     /// <summary>
     /// ID

@@ -1,9 +1,11 @@
+using Net.Obmeno.LeisureStation.Domain.Framework;
+
 namespace Net.Obmeno.LeisureStation.Domain.Models;
 
 /// <summary>
 /// 打球機使用履歴
 /// </summary>
-public class BallVendorUsageHistory : Net.Obmeno.LeisureStation.Domain.Framework.Auditable
+public class BallVendorUsageHistory : Auditable
 {
     /// <summary>
     /// ID

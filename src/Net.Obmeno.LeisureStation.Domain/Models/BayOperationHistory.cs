@@ -1,11 +1,12 @@
 using Net.Obmeno.LeisureStation.Domain.Enums;
+using Net.Obmeno.LeisureStation.Domain.Framework;
 
 namespace Net.Obmeno.LeisureStation.Domain.Models;
 
 /// <summary>
 /// 打席操作履歴
 /// </summary>
-public class BayOperationHistory : Net.Obmeno.LeisureStation.Domain.Framework.Auditable
+public class BayOperationHistory : Auditable
 {
     /// <summary>
     /// ID

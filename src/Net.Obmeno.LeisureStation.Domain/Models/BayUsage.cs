@@ -1,12 +1,13 @@
 using System.Text.Json.Serialization;
 using Net.Obmeno.LeisureStation.Domain.Enums;
+using Net.Obmeno.LeisureStation.Domain.Framework;
 
 namespace Net.Obmeno.LeisureStation.Domain.Models;
 
 /// <summary>
 /// 打席利用記録
 /// </summary>
-public class BayUsage : Net.Obmeno.LeisureStation.Domain.Framework.Auditable
+public class BayUsage : Auditable
 {
     /// <summary>
     /// ID
