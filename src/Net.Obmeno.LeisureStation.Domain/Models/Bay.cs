@@ -422,8 +422,8 @@ public class Bay : Auditable
         if (usageOnThis != null) usageOnThis.BayId = destination.Id;
         if (usageOnDestination != null) usageOnDestination.BayId = Id;
 
-        var towardZero = (BallLaunchedAccumulated ?? 0) + (BallLaunched ?? 0);
-        var towardDestination = (destination.BallLaunchedAccumulated ?? 0) + (destination.BallLaunched ?? 0);
+        var launchedOnThis = (BallLaunchedAccumulated ?? 0) + (BallLaunched ?? 0);
+        var launchedOnDestination = (destination.BallLaunchedAccumulated ?? 0) + (destination.BallLaunched ?? 0);
 
         (destination.Status, Status) = (Status, destination.Status);
         (destination.MemberId, MemberId) = (MemberId, destination.MemberId);
@@ -447,7 +447,7 @@ public class Bay : Auditable
         (destination.IsVisitor, IsVisitor) = (IsVisitor, destination.IsVisitor);
         (destination.Note, Note) = (Note, destination.Note);
 
-        BallLaunchedAccumulated = towardDestination;
-        destination.BallLaunchedAccumulated = towardZero;
+        BallLaunchedAccumulated = launchedOnDestination;
+        destination.BallLaunchedAccumulated = launchedOnThis;
     }
 }
