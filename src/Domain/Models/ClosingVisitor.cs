@@ -97,8 +97,8 @@ public class ClosingVisitor : Auditable
 
         foreach (var order in orders)
         {
-            var st = ClassifyVisitorType(order.MemberId, order.RelationCode);
-            if (st == VisitorType.Member)
+            var visitorType = ClassifyVisitorType(order.MemberId, order.RelationCode);
+            if (visitorType == VisitorType.Member)
             {
                 var categoryId = ResolveCategoryId(order.MemberId!.Value);
                 if (categoryId.HasValue)
@@ -106,7 +106,7 @@ public class ClosingVisitor : Auditable
                 else
                     memberPeopleIdsUnknownCategory.Add(order.MemberId!.Value);
             }
-            else if (st == VisitorType.SystemIntegration)
+            else if (visitorType == VisitorType.SystemIntegration)
             {
                 integrationRelationCodes.Add(order.RelationCode!);
             }
@@ -130,47 +130,47 @@ public class ClosingVisitor : Auditable
 
         foreach (var d in deposits)
         {
-            var dSign = d.TransactionKind == DepositTransactionKind.Refund ? -d.Amount : d.Amount;
-            var tSign = d.TransactionKind == DepositTransactionKind.Refund ? -d.Tax : d.Tax;
-            var vSign = d.TransactionKind == DepositTransactionKind.Refund ? -d.DiscountAmount : d.DiscountAmount;
-            var pSign = d.TransactionKind == DepositTransactionKind.Refund ? -d.Point : d.Point;
+            var signedAmount = d.TransactionKind == DepositTransactionKind.Refund ? -d.Amount : d.Amount;
+            var signedTax = d.TransactionKind == DepositTransactionKind.Refund ? -d.Tax : d.Tax;
+            var signedDiscount = d.TransactionKind == DepositTransactionKind.Refund ? -d.DiscountAmount : d.DiscountAmount;
+            var signedPoint = d.TransactionKind == DepositTransactionKind.Refund ? -d.Point : d.Point;
 
-            var st = ClassifyVisitorType(d.MemberId, d.RelationCode);
-            if (st == VisitorType.Member)
+            var visitorType = ClassifyVisitorType(d.MemberId, d.RelationCode);
+            if (visitorType == VisitorType.Member)
             {
                 var categoryId = ResolveCategoryId(d.MemberId!.Value);
                 if (categoryId.HasValue)
                 {
                     depositMemberByCategory[categoryId.Value] =
-                        depositMemberByCategory.GetValueOrDefault(categoryId.Value) + dSign;
+                        depositMemberByCategory.GetValueOrDefault(categoryId.Value) + signedAmount;
                     depositTaxMemberByCategory[categoryId.Value] =
-                        depositTaxMemberByCategory.GetValueOrDefault(categoryId.Value) + tSign;
+                        depositTaxMemberByCategory.GetValueOrDefault(categoryId.Value) + signedTax;
                     discountMemberByCategory[categoryId.Value] =
-                        discountMemberByCategory.GetValueOrDefault(categoryId.Value) + vSign;
+                        discountMemberByCategory.GetValueOrDefault(categoryId.Value) + signedDiscount;
                     pointMemberByCategory[categoryId.Value] =
-                        pointMemberByCategory.GetValueOrDefault(categoryId.Value) + pSign;
+                        pointMemberByCategory.GetValueOrDefault(categoryId.Value) + signedPoint;
                 }
                 else
                 {
-                    depositMemberUnknown += dSign;
-                    taxMemberUnknown += tSign;
-                    discountMemberUnknown += vSign;
-                    pointMemberUnknown += pSign;
+                    depositMemberUnknown += signedAmount;
+                    taxMemberUnknown += signedTax;
+                    discountMemberUnknown += signedDiscount;
+                    pointMemberUnknown += signedPoint;
                 }
             }
-            else if (st == VisitorType.SystemIntegration)
+            else if (visitorType == VisitorType.SystemIntegration)
             {
-                depositIntegration += dSign;
-                taxIntegration += tSign;
-                discountIntegration += vSign;
-                pointIntegration += pSign;
+                depositIntegration += signedAmount;
+                taxIntegration += signedTax;
+                discountIntegration += signedDiscount;
+                pointIntegration += signedPoint;
             }
             else
             {
-                depositVisitor += dSign;
-                taxVisitor += tSign;
-                discountVisitor += vSign;
-                pointVisitor += pSign;
+                depositVisitor += signedAmount;
+                taxVisitor += signedTax;
+                discountVisitor += signedDiscount;
+                pointVisitor += signedPoint;
             }
         }
 
@@ -278,7 +278,7 @@ public class ClosingVisitor : Auditable
                         .ThenByDescending(m => m.Id)
                         .FirstOrDefault();
                     if (active is not null)
-                        return (int?)active.MembershipCategoryId;
+                        return active.MembershipCategoryId;
                     var fallback = g.OrderByDescending(m => m.ExpirationDate)
                         .ThenByDescending(m => m.Id)
                         .FirstOrDefault();
