@@ -96,9 +96,6 @@ public class Closing : Auditable
     List<Order> paidOrders = orders
       .Where( static o => IsCountablePaidOrder( o ) )
       .ToList();
-    _ = paidOrders
-      .SelectMany( o => o.OrderItems ?? Enumerable.Empty<OrderItem>() )
-      .ToList();
 
     IReadOnlyList<Membership> membershipsList = memberships as IReadOnlyList<Membership> ?? memberships.ToList();
     HashSet<int> saleItemIdSet = saleItems.Select( s => s.Id ).ToHashSet();
@@ -222,7 +219,7 @@ public class Closing : Auditable
   }
 
   /// <summary>
-  /// 売上・ポイント対象となる支払済みオーダーか（<see cref="Calculate(System.Collections.Generic.IEnumerable{Net.Obmeno.LeisureStation.Domain.Models.Deposit},System.Collections.Generic.IEnumerable{Net.Obmeno.LeisureStation.Domain.Models.Order},Net.Obmeno.LeisureStation.Domain.Models.Closing,System.Collections.Generic.IEnumerable{Net.Obmeno.LeisureStation.Domain.Models.Membership},System.Collections.Generic.IEnumerable{Net.Obmeno.LeisureStation.Domain.Models.SaleItem},System.Collections.Generic.IEnumerable{Net.Obmeno.LeisureStation.Domain.Models.IcCard})"/> と共通）。
+  /// 売上・ポイント対象となる支払済みオーダーか（<see cref="Calculate"/> と共通）。
   /// </summary>
   /// <remarks>IsDeleted==false と IsDeleted==null の両方を対象に含める。</remarks>
   private static bool IsCountablePaidOrder( Order o ) =>
