@@ -87,7 +87,7 @@ namespace Net.Obmeno.LeisureStation.Domain.Requests
         public bool PremiumReturnAllowed { get; set; }
         public bool MileageExchangeAllowed { get; set; }
 
-        /// <summary>有効期限（月）。null・0・負数は満了しない（<see cref="Net.Obmeno.LeisureStation.Domain.Models.SaleItem.ValidityPeriod"/> と同じ）。</summary>
+        /// <summary>有効期限（月）。null・0・負数は満了しない（<see cref="SaleItem.ValidityPeriod"/> と同じ）。</summary>
         public int? ValidityPeriod { get; set; }
 
         protected SaleItem ToSaleItemModel()

@@ -11,7 +11,7 @@ public static class BayTemporaryHoldRules
     /// 入出金端末への仮押さえ状態の打席に対して更新を許可するか判定します。
     /// </summary>
     /// <param name="status">更新対象の打席状態（検証・登録・更新の対象値）。</param>
-    /// <param name="bayCashTerminalId">当該打席に紐づく入出金端末 ID（<see cref="Net.Obmeno.LeisureStation.Domain.Models.Bay.CashTerminalId"/>）。</param>
+    /// <param name="bayCashTerminalId">当該打席に紐づく入出金端末 ID（<see cref="Models.Bay.CashTerminalId"/>）。</param>
     /// <param name="requestingCashTerminalId">リクエストで指定された入出金端末 ID（JWT の端末コードから解決した値）。</param>
     /// <param name="rejectionMessage">却下時のメッセージ（許可時は <c>null</c>）。</param>
     /// <returns>許可するとき <c>true</c>。</returns>
