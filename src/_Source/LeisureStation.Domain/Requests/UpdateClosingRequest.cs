@@ -60,8 +60,8 @@ public class UpdateClosingRequest
         target.MileagePointBalance = MileagePointBalance;
         target.BallLaunched = BallLaunched;
         target.ApproachMemberCount = ApproachMemberCount;
-        target.TotalSalesAmount = TotalSalesAmount.HasValue ? (decimal)TotalSalesAmount.Value : null;
-        target.TotalTaxAmount = TotalTaxAmount.HasValue ? (decimal)TotalTaxAmount.Value : null;
+        target.TotalSalesAmount = TotalSalesAmount;
+        target.TotalTaxAmount = TotalTaxAmount;
         if (DiscountCount.HasValue) target.DiscountCount = DiscountCount.Value;
 
         if (!string.IsNullOrWhiteSpace(ExecutedAt)
