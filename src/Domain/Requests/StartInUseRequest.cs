@@ -28,7 +28,7 @@ namespace Net.Obmeno.LeisureStation.Domain.Requests
         [Range(0, int.MaxValue)]
         public int? MinuteBooking { get; set; }
 
-        /// <summary>ボール数（簡易チェックインのみの場合は<see cref="UsageSetBall"/>が優先される）</summary>
+        /// <summary>ボール数（簡易チェックインのみの場合は<see cref="BallLaunched"/>が優先される）</summary>
         [Range(0, int.MaxValue)]
         public int? BallBooking { get; set; }
 
@@ -61,7 +61,7 @@ namespace Net.Obmeno.LeisureStation.Domain.Requests
         /// <summary>打席利用と注文（伝票）を紐付ける。夜間営業などで打席利用のみ先に作ったあと伝票だけ発行したとき、後から設定する。 <c>null</c> なら紐付けを変更しない。</summary>
         public int? OrderId { get; set; }
 
-        /// <summary>ビジター利用か（基本画置【ビジター利用】ボタン）</summary>
+        /// <summary>ビジター利用か（基本画面【ビジター利用】ボタン）</summary>
         public bool IsVisitor { get; set; }
 
         /// <summary>備考</summary>
