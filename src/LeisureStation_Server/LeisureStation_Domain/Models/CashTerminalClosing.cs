@@ -69,16 +69,16 @@ namespace Net.Obmeno.LeisureStation.Domain.Models
         public decimal ComputeBalanceFromStorageDenominationCounts()
         {
             return
-                (decimal)OneYenCoinCount * 1m
-                + (decimal)FiveYenCoinCount * 5m
-                + (decimal)TenYenCoinCount * 10m
-                + (decimal)FiftyYenCoinCount * 50m
-                + (decimal)HundredYenCoinCount * 100m
-                + (decimal)FiveHundredYenCoinCount * 500m
-                + (decimal)ThousandYenBillCount * 1000m
-                + (decimal)TwoThousandYenBillCount * 2000m
-                + (decimal)FiveThousandYenBillCount * 5000m
-                + (decimal)TenThousandYenBillCount * 10000m;
+                OneYenCoinCount * 1m
+                + FiveYenCoinCount * 5m
+                + TenYenCoinCount * 10m
+                + FiftyYenCoinCount * 50m
+                + HundredYenCoinCount * 100m
+                + FiveHundredYenCoinCount * 500m
+                + ThousandYenBillCount * 1000m
+                + TwoThousandYenBillCount * 2000m
+                + FiveThousandYenBillCount * 5000m
+                + TenThousandYenBillCount * 10000m;
         }
 
         /// <summary>
