@@ -73,7 +73,7 @@ public class ClosingPointUsageBySaleItem : Auditable
         
         var pointByItem = new Dictionary<int, (decimal Point, decimal PremiumPoint, int Mileage, int Quantity)>();
         var orderItemsBySaleItemId = new Dictionary<int, HashSet<OrderItem>>();
-        var pointByItemForOthers = (0m, 0m, 0, 0);
+        var pointByItemForOthers = (Point: 0m, PremiumPoint: 0m, Mileage: 0, Quantity: 0);
         var orderItemsForOthers = new HashSet<OrderItem>();
 
         foreach (var order in targetOrders)
@@ -127,15 +127,15 @@ public class ClosingPointUsageBySaleItem : Auditable
             }
         }
 
-        foreach (var (saleItemId, tuple) in pointByItem.Where(b=> b.Value.Point !=0 || b.Value.PremiumPoint !=0 || b.Value.Mileage !=0 || b.Value.Quantity !=0 || orderItemsBySaleItemId.ContainsKey(b.Key)))
+        foreach (var (saleItemId, totals) in pointByItem.Where(b=> b.Value.Point !=0 || b.Value.PremiumPoint !=0 || b.Value.Mileage !=0 || b.Value.Quantity !=0 || orderItemsBySaleItemId.ContainsKey(b.Key)))
         {
             var item = new ClosingPointUsageBySaleItem
             {
                 SaleItemId = saleItemId,
-                Point = tuple.Point,
-                PremiumPoint = tuple.PremiumPoint,
-                Mileage = tuple.Mileage,
-                Quantity = tuple.Quantity
+                Point = totals.Point,
+                PremiumPoint = totals.PremiumPoint,
+                Mileage = totals.Mileage,
+                Quantity = totals.Quantity
             };
 
             if (orderItemsBySaleItemId.TryGetValue(saleItemId, out var orderItems))
@@ -145,15 +145,15 @@ public class ClosingPointUsageBySaleItem : Auditable
             result.Add(item);
         }
 
-        if (pointByItemForOthers.Item1 != 0 || pointByItemForOthers.Item2 != 0 || pointByItemForOthers.Item3 != 0 || pointByItemForOthers.Item4 != 0 || orderItemsForOthers.Count > 0)
+        if (pointByItemForOthers.Point != 0 || pointByItemForOthers.PremiumPoint != 0 || pointByItemForOthers.Mileage != 0 || pointByItemForOthers.Quantity != 0 || orderItemsForOthers.Count > 0)
         {
             var others = new ClosingPointUsageBySaleItem
             {
                 SaleItemId = null,
-                Point = pointByItemForOthers.Item1,
-                PremiumPoint = pointByItemForOthers.Item2,
-                Mileage = pointByItemForOthers.Item3,
-                Quantity = pointByItemForOthers.Item4
+                Point = pointByItemForOthers.Point,
+                PremiumPoint = pointByItemForOthers.PremiumPoint,
+                Mileage = pointByItemForOthers.Mileage,
+                Quantity = pointByItemForOthers.Quantity
             };
             foreach (var oi in orderItemsForOthers)
                 oi.ClosingPointUsageBySaleItem = others;
