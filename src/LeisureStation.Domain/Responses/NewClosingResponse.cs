@@ -2,230 +2,69 @@ namespace Net.Obmeno.LeisureStation.Domain.Responses;
 
 public sealed record NewClosingResponse
 {
-    private readonly DateTime executedAt;
-    private readonly DateOnly? closingOn;
-    private readonly int closingType;
-    private readonly int? facilityId;
-    private readonly int? cashTerminalId;
-    private readonly int? staffId;
-    private readonly string? weather;
-    private readonly decimal? maxTemperature;
-    private readonly decimal? minTemperature;
-    private readonly decimal balance;
-    private readonly decimal loanAmount;
-    private readonly decimal? allAmount;
-    private readonly decimal? creditAmount;
-    private readonly decimal? cashAmount;
-    private readonly decimal? onAccountAmount;
-    private readonly decimal? giftCertificateAmount;
-    private readonly decimal? changeFundReserve;
-    private readonly decimal? replenishment;
-    private readonly decimal? cashInventory;
-    private readonly decimal? balanceDiscrepancy;
-    private readonly int totalSalesAmount;
-    private readonly int totalTaxAmount;
-    private readonly CashTerminalDenominationCountsResponse storageDenominationCounts = new CashTerminalDenominationCountsResponse();
-    private readonly CashTerminalDenominationCountsResponse cashBoxDenominationCounts = new CashTerminalDenominationCountsResponse();
-    private readonly int memberCount;
-    private readonly decimal? premiumPointBalance;
-    private readonly decimal? pointBalance;
-    private readonly decimal? mileagePointBalance;
-    private readonly int ballLaunched;
-    private readonly int approachMemberCount;
-    private readonly DateTime? createdAt;
-    private readonly DateTime? updatedAt;
+    public DateTime ExecutedAt { get; init; }
 
-    public DateTime ExecutedAt
-    {
-        get => executedAt;
-        init => executedAt = value;
-    }
+    public DateOnly? ClosingOn { get; init; }
 
-    public DateOnly? ClosingOn
-    {
-        get => closingOn;
-        init => closingOn = value;
-    }
+    public int ClosingType { get; init; }
 
-    public int ClosingType
-    {
-        get => closingType;
-        init => closingType = value;
-    }
+    public int? FacilityId { get; init; }
 
-    public int? FacilityId
-    {
-        get => facilityId;
-        init => facilityId = value;
-    }
+    public int? CashTerminalId { get; init; }
 
-    public int? CashTerminalId
-    {
-        get => cashTerminalId;
-        init => cashTerminalId = value;
-    }
+    public int? StaffId { get; init; }
 
-    public int? StaffId
-    {
-        get => staffId;
-        init => staffId = value;
-    }
+    public string? Weather { get; init; }
 
-    public string? Weather
-    {
-        get => weather;
-        init => weather = value;
-    }
+    public decimal? MaxTemperature { get; init; }
 
-    public decimal? MaxTemperature
-    {
-        get => maxTemperature;
-        init => maxTemperature = value;
-    }
+    public decimal? MinTemperature { get; init; }
 
-    public decimal? MinTemperature
-    {
-        get => minTemperature;
-        init => minTemperature = value;
-    }
+    public decimal Balance { get; init; }
 
-    public decimal Balance
-    {
-        get => balance;
-        init => balance = value;
-    }
+    public decimal LoanAmount { get; init; }
 
-    public decimal LoanAmount
-    {
-        get => loanAmount;
-        init => loanAmount = value;
-    }
+    public decimal? AllAmount { get; init; }
 
-    public decimal? AllAmount
-    {
-        get => allAmount;
-        init => allAmount = value;
-    }
+    public decimal? CreditAmount { get; init; }
 
-    public decimal? CreditAmount
-    {
-        get => creditAmount;
-        init => creditAmount = value;
-    }
+    public decimal? CashAmount { get; init; }
 
-    public decimal? CashAmount
-    {
-        get => cashAmount;
-        init => cashAmount = value;
-    }
+    public decimal? OnAccountAmount { get; init; }
 
-    public decimal? OnAccountAmount
-    {
-        get => onAccountAmount;
-        init => onAccountAmount = value;
-    }
+    public decimal? GiftCertificateAmount { get; init; }
 
-    public decimal? GiftCertificateAmount
-    {
-        get => giftCertificateAmount;
-        init => giftCertificateAmount = value;
-    }
+    public decimal? ChangeFundReserve { get; init; }
 
-    public decimal? ChangeFundReserve
-    {
-        get => changeFundReserve;
-        init => changeFundReserve = value;
-    }
+    public decimal? Replenishment { get; init; }
 
-    public decimal? Replenishment
-    {
-        get => replenishment;
-        init => replenishment = value;
-    }
+    public decimal? CashInventory { get; init; }
 
-    public decimal? CashInventory
-    {
-        get => cashInventory;
-        init => cashInventory = value;
-    }
+    public decimal? BalanceDiscrepancy { get; init; }
 
-    public decimal? BalanceDiscrepancy
-    {
-        get => balanceDiscrepancy;
-        init => balanceDiscrepancy = value;
-    }
+    public int TotalSalesAmount { get; init; }
 
-    public int TotalSalesAmount
-    {
-        get => totalSalesAmount;
-        init => totalSalesAmount = value;
-    }
+    public int TotalTaxAmount { get; init; }
 
-    public int TotalTaxAmount
-    {
-        get => totalTaxAmount;
-        init => totalTaxAmount = value;
-    }
+    public CashTerminalDenominationCountsResponse StorageDenominationCounts { get; init; } = new CashTerminalDenominationCountsResponse();
 
-    public CashTerminalDenominationCountsResponse StorageDenominationCounts
-    {
-        get => storageDenominationCounts;
-        init => storageDenominationCounts = value;
-    }
+    public CashTerminalDenominationCountsResponse CashBoxDenominationCounts { get; init; } = new CashTerminalDenominationCountsResponse();
 
-    public CashTerminalDenominationCountsResponse CashBoxDenominationCounts
-    {
-        get => cashBoxDenominationCounts;
-        init => cashBoxDenominationCounts = value;
-    }
+    public int MemberCount { get; init; }
 
-    public int MemberCount
-    {
-        get => memberCount;
-        init => memberCount = value;
-    }
+    public decimal? PremiumPointBalance { get; init; }
 
-    public decimal? PremiumPointBalance
-    {
-        get => premiumPointBalance;
-        init => premiumPointBalance = value;
-    }
+    public decimal? PointBalance { get; init; }
 
-    public decimal? PointBalance
-    {
-        get => pointBalance;
-        init => pointBalance = value;
-    }
+    public decimal? MileagePointBalance { get; init; }
 
-    public decimal? MileagePointBalance
-    {
-        get => mileagePointBalance;
-        init => mileagePointBalance = value;
-    }
+    public int BallLaunched { get; init; }
 
-    public int BallLaunched
-    {
-        get => ballLaunched;
-        init => ballLaunched = value;
-    }
+    public int ApproachMemberCount { get; init; }
 
-    public int ApproachMemberCount
-    {
-        get => approachMemberCount;
-        init => approachMemberCount = value;
-    }
+    public DateTime? CreatedAt { get; init; }
 
-    public DateTime? CreatedAt
-    {
-        get => createdAt;
-        init => createdAt = value;
-    }
-
-    public DateTime? UpdatedAt
-    {
-        get => updatedAt;
-        init => updatedAt = value;
-    }
+    public DateTime? UpdatedAt { get; init; }
 
     public static NewClosingResponse CreateDefaults(DateTime executedAtUtc)
     {
