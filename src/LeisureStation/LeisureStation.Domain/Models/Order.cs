@@ -188,7 +188,7 @@ namespace Net.Obmeno.LeisureStation.Domain.Models
         {
             ArgumentNullException.ThrowIfNull(lineSaleItems);
 
-            var list = lineSaleItems.Where(s => s != null).Cast<SaleItem>().ToList();
+            var list = lineSaleItems.Where(s => s != null).ToList();
             if (list.Count == 0)
             {
                 return false;
