@@ -128,7 +128,7 @@ namespace Net.Obmeno.LeisureStation.Domain.Models
         /// </summary>
         public void CopyFrom(CashTerminalBalance src)
         {
-            System.ArgumentNullException.ThrowIfNull(src);
+            ArgumentNullException.ThrowIfNull(src);
             OneYenCoinCount = src.OneYenCoinCount;
             FiveYenCoinCount = src.FiveYenCoinCount;
             TenYenCoinCount = src.TenYenCoinCount;
@@ -176,9 +176,9 @@ namespace Net.Obmeno.LeisureStation.Domain.Models
         /// </summary>
         public string BuildDeltaContent(CashTerminalBalance before)
         {
-            System.ArgumentNullException.ThrowIfNull(before);
+            ArgumentNullException.ThrowIfNull(before);
 
-            var items = new (int YenPerCoin, int Delta)[]
+            var items = new (int Denomination, int Delta)[]
             {
                 (10000, TenThousandYenBillCount - before.TenThousandYenBillCount),
                 (5000, FiveThousandYenBillCount - before.FiveThousandYenBillCount),
@@ -193,19 +193,19 @@ namespace Net.Obmeno.LeisureStation.Domain.Models
             };
 
             long totalDeltaYen = 0;
-            foreach (var (yenPerCoin, delta) in items)
-                totalDeltaYen += (long)yenPerCoin * delta;
+            foreach (var (denomination, delta) in items)
+                totalDeltaYen += (long)denomination * delta;
 
-            var coinParts = new List<string>();
-            foreach (var (yenPerCoin, delta) in items)
+            var denominationParts = new List<string>();
+            foreach (var (denomination, delta) in items)
             {
                 if (delta == 0) continue;
-                coinParts.Add($"{yenPerCoin}円x{delta}枚");
+                denominationParts.Add($"{denomination}円x{delta}枚");
             }
 
-            if (coinParts.Count == 0)
+            if (denominationParts.Count == 0)
                 return $"計{totalDeltaYen}円";
-            return $"計{totalDeltaYen}円（{string.Join(",", coinParts)}）";
+            return $"計{totalDeltaYen}円（{string.Join(",", denominationParts)}）";
         }
     }
 }
