@@ -109,7 +109,7 @@ public class MemberBalance : Auditable
 
     public (decimal GrantedPremium, decimal GrantedPoints) ApplyPaidOrderSettlementAndRecordOnOrder(Order order, decimal orderTotal)
     {
-        ArgumentNullException.ThrowIfNull(order, nameof(order));
+        ArgumentNullException.ThrowIfNull(order);
         var (premium, remaining) = ApplyPaidOrderSettlement(orderTotal);
         order.UsedPremiumPoint = premium;
         order.UsedPoint = remaining;
