@@ -312,9 +312,9 @@ public class Member : Auditable
 
         foreach (var m in Memberships.OrderBy(x => x.Id))
         {
-            var n = m.MembershipCategory?.Name;
-            if (!string.IsNullOrWhiteSpace(n))
-                return n.Trim();
+            var name = m.MembershipCategory?.Name;
+            if (!string.IsNullOrWhiteSpace(name))
+                return name.Trim();
         }
 
         return null;
