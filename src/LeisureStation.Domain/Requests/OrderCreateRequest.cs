@@ -93,12 +93,12 @@ public class OrderCreateRequest
         foreach (var r in itemRequests)
         {
             SaleItem? sale = null;
-            if (r.SaleItemId is int sid && sid > 0)
+            if (r.SaleItemId is int saleItemId && saleItemId > 0)
             {
                 ArgumentNullException.ThrowIfNull(saleItemsById);
-                if (!saleItemsById.TryGetValue(sid, out sale))
+                if (!saleItemsById.TryGetValue(saleItemId, out sale))
                 {
-                    throw new InvalidOperationException($"商品ID {sid} が存在しません。");
+                    throw new InvalidOperationException($"商品ID {saleItemId} が存在しません。");
                 }
             }
 
