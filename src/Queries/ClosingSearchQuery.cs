@@ -25,9 +25,9 @@ public class ClosingSearchQuery : PaginatedRequestBase
         {
             source = source.Where(c => c.ClosingOn.HasValue && c.ClosingOn.Value <= ClosingOnTo.Value);
         }
-        if (ClosingType is { } ct)
+        if (ClosingType is { } closingType)
         {
-            source = source.Where(c => c.ClosingType == ct);
+            source = source.Where(c => c.ClosingType == closingType);
         }
 
         return source;

@@ -17,11 +17,11 @@ public class MonthlyClosingSearchQuery : PaginatedRequestBase
         }
         if (YearFrom is { } yearFrom)
         {
-            source = source.Where(m => m.Year >= YearFrom.Value);
+            source = source.Where(m => m.Year >= yearFrom);
         }
         if (YearTo is { } yearTo)
         {
-            source = source.Where(m => m.Year <= YearTo.Value);
+            source = source.Where(m => m.Year <= yearTo);
         }
 
         return source;

@@ -15,13 +15,13 @@ public class YearlyClosingSearchQuery : PaginatedRequestBase
         {
             source = source.Where(y => y.FacilityId == facilityId);
         }
-        if (FiscalYearFrom is { } fyFrom)
+        if (FiscalYearFrom is { } fiscalYearFrom)
         {
-            source = source.Where(y => y.FiscalYear >= FiscalYearFrom.Value);
+            source = source.Where(y => y.FiscalYear >= fiscalYearFrom);
         }
-        if (FiscalYearTo is { } fyTo)
+        if (FiscalYearTo is { } fiscalYearTo)
         {
-            source = source.Where(y => y.FiscalYear <= FiscalYearTo.Value);
+            source = source.Where(y => y.FiscalYear <= fiscalYearTo);
         }
 
         return source;
