@@ -41,11 +41,11 @@ public class UpdateClosingRequest
     {
         if (!DateOnly.TryParse(ClosingOn, out var parsedClosingOn))
         {
-            throw new InvalidOperationException($"Invalid ClosingOn format. Expected yyyy-MM-dd.");
+            throw new InvalidOperationException("Invalid ClosingOn format. Expected yyyy-MM-dd.");
         }
         target.ClosingOn = parsedClosingOn;
         target.ClosingType = (ClosingType)ClosingType;
-        target.StaffId = StaffId.HasValue && StaffId.GetValueOrDefault() > 0 ? StaffId : null;
+        target.StaffId = StaffId > 0 ? StaffId : null;
         target.LoanAmount = LoanAmount;
         target.Weather = Weather;
         target.MaxTemperature = MaxTemperature;
