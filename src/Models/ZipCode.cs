@@ -37,22 +37,15 @@ public class ZipCode : Auditable
             return null;
         }
 
-        var prefecture = UnquoteField(fields[6]);
-        var city = UnquoteField(fields[7]);
-        var town = UnquoteField(fields[8]);
-        var prefectureKana = UnquoteField(fields[3]);
-        var cityKana = UnquoteField(fields[4]);
-        var townKana = UnquoteField(fields[5]);
-
         return new ZipCode
         {
             Code = zip,
-            Prefecture = prefecture,
-            City = city,
-            Town = town,
-            PrefectureKana = prefectureKana,
-            CityKana = cityKana,
-            TownKana = townKana
+            Prefecture = UnquoteField(fields[6]),
+            City = UnquoteField(fields[7]),
+            Town = UnquoteField(fields[8]),
+            PrefectureKana = UnquoteField(fields[3]),
+            CityKana = UnquoteField(fields[4]),
+            TownKana = UnquoteField(fields[5])
         };
     }
 
