@@ -77,22 +77,22 @@ public class IcCard : Auditable
 
     private void Convert3byte(int value, byte[] array, int start)
     {
-        var work1 = value % (256 * 256);
+        var lowerTwoBytes = value % (256 * 256);
         value = value / (256 * 256);
         array[start + 2] = (byte)value;
-        value = work1;
-        var work2 = value % 256;
+        value = lowerTwoBytes;
+        var lowByte = value % 256;
         value = value / 256;
         array[start + 1] = (byte)value;
-        array[start] = (byte)work2;
+        array[start] = (byte)lowByte;
     }
 
     private void Convert2byte(int value, byte[] array, int start)
     {
-        int work1 = value % 256;
+        int lowByte = value % 256;
         value = value / 256;
         array[start + 1] = (byte)value;
-        array[start] = (byte)work1;
+        array[start] = (byte)lowByte;
     }
 
     /// <summary>
