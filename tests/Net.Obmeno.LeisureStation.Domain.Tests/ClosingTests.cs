@@ -107,6 +107,10 @@ public class ClosingTests
             [((int?)null, 1, 240m, 160m), (3, 1, 360m, 240m)],
             closing.PointUsagesBySaleItem.OrderBy(p => p.SaleItemId ?? 0).Select(p => (p.SaleItemId, p.Quantity, p.Point, p.PremiumPoint)));
         Assert.Same(closing.PointUsagesBySaleItem.Single(p => p.SaleItemId is null), chargedOrder.OrderItems.Last().ClosingPointUsageBySaleItem);
+
+        var discounted = new Order { Id = 6, PaymentMethod = PaymentMethod.Charged, UsedPoint = 1300, OrderItems = [Line(6, 1, 1, 1000), Line(6, 2, 1, -200), Line(6, 3, 1, 500)] };
+        Assert.Equal([866.67m, 0m, 433.33m],
+            ClosingPointUsageBySaleItem.BuildList([discounted], new HashSet<int> { 1, 2, 3 }).OrderBy(p => p.SaleItemId).Select(p => p.Point));
     }
 
     private static (int, decimal, decimal, decimal, int) Row(ClosingVisitor v) =>

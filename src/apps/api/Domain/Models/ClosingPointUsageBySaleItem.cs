@@ -108,16 +108,17 @@ public class ClosingPointUsageBySaleItem : Auditable
             }
 
             decimal amountSumBefore = 0;
+            var positiveAmountByOrder = lines.Sum(x => Math.Max(x.Amount ?? 0, 0));
             foreach (var line in lines)
             {
-                var amount = line.Amount ?? 0;
+                var amount = Math.Max(line.Amount ?? 0, 0);
                 var amountBefore = amountSumBefore;
                 amountSumBefore += amount;
 
                 var allocatedPoint = AllocateByAmountRatioWithLastAdjustment(
-                    orderUsedPoint, sumAmountByOrder, amountBefore, amountSumBefore);
+                    orderUsedPoint, positiveAmountByOrder, amountBefore, amountSumBefore);
                 var allocatedPremiumPoint = AllocateByAmountRatioWithLastAdjustment(
-                    orderUsedPremiumPoint, sumAmountByOrder, amountBefore, amountSumBefore);
+                    orderUsedPremiumPoint, positiveAmountByOrder, amountBefore, amountSumBefore);
 
                 var normalized = ClosingSaleBySaleItem.NormalizeSaleItemId(line.SaleItemId, validSaleItemIds);
                 if (normalized is int id)
@@ -208,7 +209,7 @@ public class ClosingPointUsageBySaleItem : Auditable
     }
 
     /// <summary>
-    /// 注文単位の値を明細金額比で按分する。lineAmountSum（その注文の明細金額の合計）で按分し、最終明細は差分で端数を吸収。
+    /// 注文単位の値を明細金額比で按分する。lineAmountSum（その注文の正の明細金額の合計。値引きなど負の明細は 0 とする）で按分し、最終明細は差分で端数を吸収。
     /// </summary>
     private static decimal AllocateByAmountRatioWithLastAdjustment(
         decimal totalToAllocate,
