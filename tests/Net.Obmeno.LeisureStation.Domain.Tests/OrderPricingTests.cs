@@ -137,7 +137,7 @@ public class OrderPricingTests
             Items =
             [
                 new OrderCreateItemRequest { SaleItemId = 1, Quantity = 2, UnitPrice = 450, LineTaxAmount = 45, LineAmount = 945 },
-                new OrderCreateItemRequest { SaleItemName = "Misc", UnitPrice = 100, LineTaxAmount = 10 },
+                new OrderCreateItemRequest { SaleItemName = "Misc", UnitPrice = 100, LineTaxAmount = 10, SaleItemTax = 10 },
             ],
         };
 
@@ -146,7 +146,7 @@ public class OrderPricingTests
         OrderItem priced = order.OrderItems.First();
         Assert.Equal(("Beer", 450m, 45m, 945m, 50m), (priced.SaleItemName, priced.Price, priced.TaxAmount, priced.Amount, priced.SaleItemTax));
         OrderItem manual = order.OrderItems.Last();
-        Assert.Equal((1, 110m), (manual.Quantity, manual.Amount));
+        Assert.Equal((1, 110m, 10m), (manual.Quantity, manual.Amount, manual.SaleItemTax));
         Assert.Equal((1055m, 55m), (order.Amount, order.TaxAmount));
     }
 

@@ -63,7 +63,7 @@ namespace Net.Obmeno.LeisureStation.Domain.Requests
                 {
                     SaleItemId = null,
                     SaleItemName = SaleItemName,
-                    SaleItemTax = 0m,
+                    SaleItemTax = SaleItemTax ?? 0m,
                     Quantity = qty,
                     Price = UnitPrice.Value,
                     TaxAmount = LineTaxAmount.Value,
