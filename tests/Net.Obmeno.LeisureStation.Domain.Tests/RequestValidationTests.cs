@@ -27,4 +27,11 @@ public class RequestValidationTests
         });
         Assert.Equal(["新しいパスワードと一致しません"], change);
     }
+
+    [Fact]
+    public void Business_hours_and_payment_method_requests_require_the_fields_a_client_omits()
+    {
+        Assert.Equal(["開始日は必須です", "終了日は必須です", "開店時間は必須です", "閉店時間は必須です"], Validate(new BusinessHoursRequest()));
+        Assert.Single(Validate(new OrderUpdatePaymentMethodRequest()));
+    }
 }

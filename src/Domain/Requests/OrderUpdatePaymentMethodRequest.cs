@@ -11,6 +11,6 @@ namespace Net.Obmeno.LeisureStation.Domain.Requests
         /// <summary>
         ///     支払い方法（必須）
         /// </summary>
-        [Required] public PaymentMethod PaymentMethod { get; set; }
+        [Required] public PaymentMethod? PaymentMethod { get; set; }
     }
 }
